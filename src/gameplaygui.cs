@@ -230,9 +230,9 @@ public class gameplaygui : MonoBehaviour {
 			}
 			Invoke ("fail", 0.5f);
 		}
-		// GameEnd is never cleared here, so fail runs every frame after the timer ends and adds
-		// coins to the total each time.
-		if (RaceTimer.GameEnd == true) {
+		// RaceTimer raises GameEnd every frame once the time is up, so fail runs only while its
+		// panel is not yet showing, and adds the coins once.
+		if (RaceTimer.GameEnd == true && !failpanal.activeSelf) {
 			print (Time.timeScale);
 			fail ();
 		}
