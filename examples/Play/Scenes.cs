@@ -116,7 +116,7 @@ public static class Scenes
 		GameObject car = Obj ("opponent" + i, true);
 		car.transform.position = new Vector3 (0f, 0f, 5f * i);
 		car.AddComponent<Collider> ();
-		car.AddComponent<traficmove> ().speed = 10f + 5f * i;
+		car.AddComponent<traficmove> ().speed = 20f + 5f * i;
 		return car;
 	}
 }
