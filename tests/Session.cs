@@ -16,12 +16,11 @@ public abstract class Session
 		AudioListener.pause = false;
 	}
 
-	/// <summary>Starts at "adshow" with these coins saved, and lets one frame run.</summary>
+	/// <summary>Starts at "adshow" with these coins saved.</summary>
 	protected static void Start (float coins = 0f)
 	{
 		PlayerPrefs.SetFloat ("HighScore", coins);
 		Commands.Start ();
-		Engine.Frame ();
 	}
 
 	protected static bool Run (params string[] commands)

@@ -12,12 +12,13 @@ using UnityEngine.UI;
 /// </summary>
 public static class Commands
 {
-	/// <summary>Registers the scenes and loads the first, "adshow".</summary>
+	/// <summary>Registers the scenes, loads the first, "adshow", and runs its first frame.</summary>
 	public static void Start ()
 	{
 		Engine.quit = false;
 		Scenes.Register ();
 		Engine.Load (0);
+		Engine.Frame ();
 	}
 
 	/// <summary>Runs one command; false once the program is to end.</summary>
