@@ -51,16 +51,17 @@ public class gameplaygui : MonoBehaviour {
 	public GameObject[] cars;
 	public GameObject[] modes;
 	/// <summary>
-	/// Running coin total, read once when the component is created; every fail, win and knockout
-	/// adds this run's coins to it and writes it back under "HighScore".
+	/// Running coin total, read once in Awake (the engine allows no prefs in a field initializer);
+	/// every fail, win and knockout adds this run's coins to it and writes it back under "HighScore".
 	/// </summary>
-	float total = PlayerPrefs.GetFloat ("HighScore", 0);
+	float total;
 
 	void  Awake ()
 	{
 		// Cleared here because the static flag would otherwise carry a finished race's end state
 		// into a reloaded scene.
 		RaceTimer.GameEnd = false;
+		total = PlayerPrefs.GetFloat ("HighScore", 0);
 		loadingbar.SetActive(false);
 		gameplaybutons.SetActive (true);
 		pausepanal.SetActive (false);

@@ -73,6 +73,10 @@ public class RaceTests : Session
 		Assert.Equal (1, VehicleControl.nearmiss);
 		Assert.False (VehicleControl.trigger);
 		Assert.True (Find ("canvas").GetComponent<RaceTimer> ().remainingTime > before);
+		// The bonus goes by game time, not frames: a second in slow motion is half a second of it.
+		before = Find ("canvas").GetComponent<RaceTimer> ().remainingTime;
+		Run ("slowmotion", "pass");
+		Assert.InRange (Find ("canvas").GetComponent<RaceTimer> ().remainingTime - before, 5.9f, 6f);
 	}
 
 	[Fact]

@@ -106,17 +106,16 @@ public class mainmenugui : MonoBehaviour
         this.total.text = this.totalCoins.ToString("f0");
         PlayerPrefs.SetFloat("HighScore", this.totalCoins);
 
-        // When Escape is pressed on the main menu without settings open, the quit panel opens.
-        // back() is then skipped because the quit panel is now active. On any other screen, back()
-        // steps one panel back instead.
+        // When Escape is pressed on the main menu without settings or the quit panel open, the quit
+        // panel opens. On any other screen, the quit panel included, back() steps one panel back
+        // instead.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (this.mainmenupanal.activeSelf && !this.settingpanal.activeSelf)
+            if (this.mainmenupanal.activeSelf && !this.settingpanal.activeSelf && !this.quitpanal.activeSelf)
             {
                 this.quitpanal.SetActive(true);
             }
-
-            if (!this.quitpanal.activeSelf)
+            else
             {
                 this.back();
             }
@@ -1367,9 +1366,9 @@ public class RaceTimer : MonoBehaviour
 
     /// <summary>
     /// Time only runs down while VehicleControl.trigger is false. Once it turns true, remainingTime
-    /// grows by 0.4 per frame for the first 2 seconds. After that it counts down again until
-    /// trigger goes false, which resets t. The bonus depends on frame rate: at 60 fps, 2 seconds of
-    /// trigger adds about 120 × 0.4 = 48.
+    /// grows by 12 a second of game time (0.4 a frame at 30 fps) for the first 2 seconds. After
+    /// that it counts down again until trigger goes false, which resets t. The bonus does not
+    /// depend on frame rate: 2 seconds of trigger add 24.
     /// </summary>
     private void Update()
     {
@@ -1379,7 +1378,7 @@ public class RaceTimer : MonoBehaviour
 
             if (this.t < 2f)
             {
-                this.remainingTime = this.remainingTime + 0.4f;
+                this.remainingTime = this.remainingTime + (12f * Time.deltaTime);
                 // The format "00" rounds and pads to two digits, so 9.6 shows as "10" and 3.2
                 // shows as "03".
                 this.TimeText.text = this.remainingTime.ToString("00");
