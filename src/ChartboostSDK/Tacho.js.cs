@@ -93,8 +93,6 @@ public class mainmenugui : MonoBehaviour
         {
             this.seaportlok.SetActive(false);
         }
-
-        return;
     }
 
     /// <summary>
@@ -120,21 +118,17 @@ public class mainmenugui : MonoBehaviour
                 this.back();
             }
         }
-
-        return;
     }
 
     public void play()
     {
         this.mainmenupanal.SetActive(false);
         this.selectcarpanal.SetActive(true);
-        return;
     }
 
     public void setings()
     {
         this.settingpanal.SetActive(true);
-        return;
     }
 
     public void musicon()
@@ -142,7 +136,6 @@ public class mainmenugui : MonoBehaviour
         this.gameObject.GetComponent<AudioSource>().enabled = true;
         this.musicofbtn.SetActive(false);
         this.musiconbtn.SetActive(true);
-        return;
     }
 
     public void musicof()
@@ -150,7 +143,6 @@ public class mainmenugui : MonoBehaviour
         this.gameObject.GetComponent<AudioSource>().enabled = false;
         this.musicofbtn.SetActive(true);
         this.musiconbtn.SetActive(false);
-        return;
     }
 
     public void soundof()
@@ -158,7 +150,6 @@ public class mainmenugui : MonoBehaviour
         AudioListener.pause = true;
         this.soundofbtn.SetActive(true);
         this.soundonbtn.SetActive(false);
-        return;
     }
 
     public void soundon()
@@ -166,7 +157,6 @@ public class mainmenugui : MonoBehaviour
         AudioListener.pause = false;
         this.soundofbtn.SetActive(false);
         this.soundonbtn.SetActive(true);
-        return;
     }
 
     /// <summary>
@@ -419,8 +409,6 @@ public class mainmenugui : MonoBehaviour
                 this.cancelbtn.SetActive(true);
             }
         }
-
-        return;
     }
 
     /// <summary>
@@ -729,8 +717,6 @@ public class mainmenugui : MonoBehaviour
                 }
             }
         }
-
-        return;
     }
 
     /// <summary>
@@ -745,8 +731,6 @@ public class mainmenugui : MonoBehaviour
             this.selectgametypepanal.SetActive(true);
             this.selectcarpanal.SetActive(false);
         }
-
-        return;
     }
 
     public void nextpanal()
@@ -756,8 +740,6 @@ public class mainmenugui : MonoBehaviour
             this.selectstagepanal.SetActive(true);
             this.selectgametypepanal.SetActive(false);
         }
-
-        return;
     }
 
     /// <summary>
@@ -770,13 +752,11 @@ public class mainmenugui : MonoBehaviour
         this.loadingbar.SetActive(true);
         this.selectgametypepanal.SetActive(false);
         this.Invoke("knock", 3f);
-        return;
     }
 
     public void knock()
     {
         Application.LoadLevel("racing");
-        return;
     }
 
     /// <summary>
@@ -921,8 +901,6 @@ public class mainmenugui : MonoBehaviour
             this.cancelbtn.SetActive(false);
             this.price[15].SetActive(false);
         }
-
-        return;
     }
 
     /// <summary>
@@ -968,8 +946,6 @@ public class mainmenugui : MonoBehaviour
             this.selectmodepanal.SetActive(false);
             this.selectstagepanal.SetActive(true);
         }
-
-        return;
     }
 
     /// <summary>
@@ -984,7 +960,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("bridge", "no");
         PlayerPrefs.SetString("city", "no");
         PlayerPrefs.SetString("seaport", "no");
-        return;
     }
 
     public void bridge()
@@ -995,7 +970,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("bridge", "yes");
         PlayerPrefs.SetString("city", "no");
         PlayerPrefs.SetString("seaport", "no");
-        return;
     }
 
     public void city()
@@ -1006,7 +980,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("bridge", "no");
         PlayerPrefs.SetString("city", "yes");
         PlayerPrefs.SetString("seaport", "no");
-        return;
     }
 
     public void seaport()
@@ -1017,7 +990,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("bridge", "no");
         PlayerPrefs.SetString("city", "no");
         PlayerPrefs.SetString("seaport", "yes");
-        return;
     }
 
     /// <summary>
@@ -1037,8 +1009,6 @@ public class mainmenugui : MonoBehaviour
             this.bridgelok.SetActive(true);
             PlayerPrefs.SetString("buybridge", "no");
         }
-
-        return;
     }
 
     public void buycity()
@@ -1054,8 +1024,6 @@ public class mainmenugui : MonoBehaviour
             this.citylok.SetActive(true);
             PlayerPrefs.SetString("buycity", "no");
         }
-
-        return;
     }
 
     public void buyseaport()
@@ -1071,8 +1039,6 @@ public class mainmenugui : MonoBehaviour
             this.seaportlok.SetActive(true);
             PlayerPrefs.SetString("buyseaport", "no");
         }
-
-        return;
     }
 
     /// <summary>
@@ -1108,7 +1074,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("twoway", "no");
         PlayerPrefs.SetString("timeatack", "no");
         PlayerPrefs.SetString("freeride", "no");
-        return;
     }
 
     /// <summary>
@@ -1120,7 +1085,6 @@ public class mainmenugui : MonoBehaviour
         Advertisement.Show();
         this.loadingbar.SetActive(true);
         this.Invoke("one", 5f);
-        return;
     }
 
     public void two()
@@ -1149,7 +1113,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("twoway", "yes");
         PlayerPrefs.SetString("timeatack", "no");
         PlayerPrefs.SetString("freeride", "no");
-        return;
     }
 
     public void twoway()
@@ -1157,7 +1120,6 @@ public class mainmenugui : MonoBehaviour
         Advertisement.Show();
         this.loadingbar.SetActive(true);
         this.Invoke("two", 5f);
-        return;
     }
 
     public void time()
@@ -1186,7 +1148,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("twoway", "no");
         PlayerPrefs.SetString("timeatack", "yes");
         PlayerPrefs.SetString("freeride", "no");
-        return;
     }
 
     public void timeatack()
@@ -1194,7 +1155,6 @@ public class mainmenugui : MonoBehaviour
         Advertisement.Show();
         this.loadingbar.SetActive(true);
         this.Invoke("time", 5f);
-        return;
     }
 
     public void free()
@@ -1223,7 +1183,6 @@ public class mainmenugui : MonoBehaviour
         PlayerPrefs.SetString("twoway", "no");
         PlayerPrefs.SetString("timeatack", "no");
         PlayerPrefs.SetString("freeride", "yes");
-        return;
     }
 
     public void freeride()
@@ -1231,39 +1190,26 @@ public class mainmenugui : MonoBehaviour
         Advertisement.Show();
         this.loadingbar.SetActive(true);
         this.Invoke("free", 5f);
-        return;
     }
 
     public void share()
     {
         SocialNetworks.ShareURL("fast traffic racing fever free", "https://play.google.com/store/apps/details?id=com.example.app");
-        return;
     }
 
     public void more()
     {
         Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Developer");
-        return;
     }
 
     public void rate()
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app");
-        return;
     }
 
     public void yes()
     {
         Application.Quit();
-        return;
-    }
-
-    /// <summary>
-    /// There is no setup here. Unity creates MonoBehaviours itself, and the fields are set in the
-    /// inspector and in Start.
-    /// </summary>
-    public mainmenugui()
-    {
     }
 }
 public class roadintantiate : MonoBehaviour
@@ -1282,7 +1228,6 @@ public class roadintantiate : MonoBehaviour
     {
         // A value of -1 is SleepTimeout.NeverSleep, which keeps the screen on during the race.
         Screen.sleepTimeout = -1;
-        return;
     }
 
     /// <summary>
@@ -1304,14 +1249,11 @@ public class roadintantiate : MonoBehaviour
             this.once = false;
             this.onceTrue();
         }
-
-        return;
     }
 
     public void regenerate()
     {
         UnityEngine.Object.Instantiate(this.env, new Vector3(0f, 0f, (float)(this.distance * this.PatchNum)), Quaternion.identity);
-        return;
     }
 
     public void onceTrue()
@@ -1320,8 +1262,6 @@ public class roadintantiate : MonoBehaviour
         {
             this.once = true;
         }
-
-        return;
     }
 
     /// <summary>
@@ -1353,7 +1293,6 @@ public class RaceTimer : MonoBehaviour
     private void Awake()
     {
         RaceTimer.GameEnd = false;
-        return;
     }
 
     private void Start()
@@ -1361,7 +1300,6 @@ public class RaceTimer : MonoBehaviour
         Time.timeScale = 1f;
         RaceTimer.GameEnd = false;
         this.timebar.SetActive(true);
-        return;
     }
 
     /// <summary>
@@ -1403,8 +1341,6 @@ public class RaceTimer : MonoBehaviour
             this.remainingTime = 0f;
             RaceTimer.GameEnd = true;
         }
-
-        return;
     }
 
     /// <summary>
@@ -1419,7 +1355,6 @@ public class topcolider : MonoBehaviour
 {
     private void Start()
     {
-        return;
     }
 
     /// <summary>
@@ -1429,11 +1364,6 @@ public class topcolider : MonoBehaviour
     private void OnCollisionEnter(Collision col)
     {
         VehicleControl.gameovr = true;
-        return;
-    }
-
-    public topcolider()
-    {
     }
 }
 public class traficgnrtr : MonoBehaviour
@@ -1453,7 +1383,6 @@ public class traficgnrtr : MonoBehaviour
     {
         this.Placebuses(this.bus);
         this.Placebuses(this.bus);
-        return;
     }
 
     private void Placebuses(GameObject t)
@@ -1464,8 +1393,6 @@ public class traficgnrtr : MonoBehaviour
         {
             UnityEngine.Object.Instantiate(t, this.GeneratedPosition(), Quaternion.identity);
         }
-
-        return;
     }
 
     private Vector3 GeneratedPosition()
@@ -1478,10 +1405,6 @@ public class traficgnrtr : MonoBehaviour
         // can repeat and the spawned copies can overlap.
         return new Vector3(x, y, (float)UnityEngine.Random.Range(this.min, this.max));
     }
-
-    public traficgnrtr()
-    {
-    }
 }
 public class traficmove : MonoBehaviour
 {
@@ -1489,7 +1412,6 @@ public class traficmove : MonoBehaviour
 
     private void Start()
     {
-        return;
     }
 
     private void Update()
@@ -1498,11 +1420,6 @@ public class traficmove : MonoBehaviour
         // rotated or scaled parent the direction and scale of movement differ from what speed
         // suggests.
         this.transform.localPosition = this.transform.localPosition + ((this.transform.forward * this.speed) * Time.deltaTime);
-        return;
-    }
-
-    public traficmove()
-    {
     }
 }
 namespace ChartboostSDK
