@@ -214,7 +214,7 @@ public class gameplaygui : MonoBehaviour {
 			if (!pausepanal.activeSelf) {
 				// Escape opens pause only while no result panel is showing, so pause cannot stack
 				// over fail, win or knockout.
-				if (!lvlcompletepanal.activeSelf && !knockoutpanal.activeSelf && !failpanal.activeSelf && !lvlcompletepanal.activeSelf && !knockoutpanal.activeSelf) {
+				if (!lvlcompletepanal.activeSelf && !knockoutpanal.activeSelf && !failpanal.activeSelf) {
 					pause ();
 				}
 			} else {

@@ -1253,7 +1253,7 @@ public class roadintantiate : MonoBehaviour
 
     public void regenerate()
     {
-        UnityEngine.Object.Instantiate(this.env, new Vector3(0f, 0f, (float)(this.distance * this.PatchNum)), Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.env, new Vector3(0f, 0f, this.distance * this.PatchNum), Quaternion.identity);
     }
 
     public void onceTrue()
@@ -1312,7 +1312,7 @@ public class RaceTimer : MonoBehaviour
     {
         if (VehicleControl.trigger)
         {
-            this.t = this.t + (1f * Time.deltaTime);
+            this.t = this.t + Time.deltaTime;
 
             if (this.t < 2f)
             {
@@ -1387,9 +1387,7 @@ public class traficgnrtr : MonoBehaviour
 
     private void Placebuses(GameObject t)
     {
-        int i;
-
-        for (i = 0; i < this.numbrofbus; i++)
+        for (int i = 0; i < this.numbrofbus; i++)
         {
             UnityEngine.Object.Instantiate(t, this.GeneratedPosition(), Quaternion.identity);
         }
@@ -1397,13 +1395,9 @@ public class traficgnrtr : MonoBehaviour
 
     private Vector3 GeneratedPosition()
     {
-        float x;
-        float y;
-        x = 0f;
-        y = 0f;
         // The int overload of Random.Range excludes max, so z lands in [min, max - 1]. Positions
         // can repeat and the spawned copies can overlap.
-        return new Vector3(x, y, (float)UnityEngine.Random.Range(this.min, this.max));
+        return new Vector3(0f, 0f, UnityEngine.Random.Range(this.min, this.max));
     }
 }
 public class traficmove : MonoBehaviour
