@@ -1226,8 +1226,8 @@ public class roadintantiate : MonoBehaviour
 
     private void Start()
     {
-        // A value of -1 is SleepTimeout.NeverSleep, which keeps the screen on during the race.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on during the race.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     /// <summary>
