@@ -1288,7 +1288,7 @@ public class RaceTimer : MonoBehaviour
     /// </summary>
     public static bool GameEnd;
 
-    private float t;
+    private float triggerTime;
 
     private void Awake()
     {
@@ -1305,16 +1305,16 @@ public class RaceTimer : MonoBehaviour
     /// <summary>
     /// Time only runs down while VehicleControl.trigger is false. Once it turns true, remainingTime
     /// grows by 12 a second of game time (0.4 a frame at 30 fps) for the first 2 seconds. After
-    /// that it counts down again until trigger goes false, which resets t. The bonus does not
-    /// depend on frame rate: 2 seconds of trigger add 24.
+    /// that it counts down again until trigger goes false, which resets triggerTime. The bonus does
+    /// not depend on frame rate: 2 seconds of trigger add 24.
     /// </summary>
     private void Update()
     {
         if (VehicleControl.trigger)
         {
-            this.t = this.t + Time.deltaTime;
+            this.triggerTime = this.triggerTime + Time.deltaTime;
 
-            if (this.t < 2f)
+            if (this.triggerTime < 2f)
             {
                 this.remainingTime = this.remainingTime + (12f * Time.deltaTime);
                 // The format "00" rounds and pads to two digits, so 9.6 shows as "10" and 3.2
@@ -1331,7 +1331,7 @@ public class RaceTimer : MonoBehaviour
         {
             this.remainingTime = this.remainingTime - Time.deltaTime;
             this.TimeText.text = this.remainingTime.ToString("00");
-            this.t = 0f;
+            this.triggerTime = 0f;
         }
 
         // remainingTime is clamped at 0 and GameEnd is raised every frame after that. GameEnd
@@ -1385,11 +1385,11 @@ public class traficgnrtr : MonoBehaviour
         this.Placebuses(this.bus);
     }
 
-    private void Placebuses(GameObject t)
+    private void Placebuses(GameObject prefab)
     {
         for (int i = 0; i < this.numbrofbus; i++)
         {
-            UnityEngine.Object.Instantiate(t, this.GeneratedPosition(), Quaternion.identity);
+            UnityEngine.Object.Instantiate(prefab, this.GeneratedPosition(), Quaternion.identity);
         }
     }
 
