@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : Session
 {
 	[Fact]
-	public void M1_StartShowsSavedCoinsOwnsCarOneAndUnlocksBoughtStages ()
+	public void StartShowsSavedCoinsOwnsCarOneAndUnlocksBoughtStages ()
 	{
 		PlayerPrefs.SetString ("buycity", "yes");
 		Start (1234f);
@@ -19,7 +19,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M2_PlayOpensTheCarPanel ()
+	public void PlayOpensTheCarPanel ()
 	{
 		Start ();
 		Run ("play");
@@ -28,7 +28,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M3_ArrowsWalkSixteenCarsAndOfferOnlyCarsNotOwned ()
+	public void ArrowsWalkSixteenCarsAndOfferOnlyCarsNotOwned ()
 	{
 		PlayerPrefs.SetString ("car3", "yes");
 		Start ();
@@ -50,7 +50,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M4_BuyingACarTakesItsPriceOnlyWhenTheCoinsReach ()
+	public void BuyingACarTakesItsPriceOnlyWhenTheCoinsReach ()
 	{
 		Start (6000f);
 		Run ("play", "rightarrow", "rightarrow", "buy");
@@ -65,7 +65,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M5_NextSavesTheCarAndOpensTheGameTypePanel ()
+	public void NextSavesTheCarAndOpensTheGameTypePanel ()
 	{
 		Start ();
 		Run ("play", "rightarrow", "rightarrow", "next");
@@ -75,7 +75,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M6_KnockoutShowsAnAdAndTheBarThenLoadsRacingThreeSecondsLater ()
+	public void KnockoutShowsAnAdAndTheBarThenLoadsRacingThreeSecondsLater ()
 	{
 		Start ();
 		string printed = Printed ("play", "next", "knockout", "wait 2.9");
@@ -87,7 +87,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M7_AStageSetsItsKeyAloneAndOpensTheModePanel ()
+	public void AStageSetsItsKeyAloneAndOpensTheModePanel ()
 	{
 		Start ();
 		Run ("play", "next", "nextpanal");
@@ -99,7 +99,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M8_BuyingAStageUnlocksItOnlyWhenTheCoinsReach ()
+	public void BuyingAStageUnlocksItOnlyWhenTheCoinsReach ()
 	{
 		Start (15000f);
 		Run ("buyseaport");
@@ -112,7 +112,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M9_AModeLoadsTheChosenStageFiveSecondsLaterWithOnlyItsKey ()
+	public void AModeLoadsTheChosenStageFiveSecondsLaterWithOnlyItsKey ()
 	{
 		Start ();
 		Run ("play", "next", "nextpanal", "bridge", "twoway", "wait 2");
@@ -126,7 +126,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M10_BackAndEscapeStepOnePanelBackAndYesQuitsSavingThePrefs ()
+	public void BackAndEscapeStepOnePanelBackAndYesQuitsSavingThePrefs ()
 	{
 		string file = Path.GetTempFileName ();
 		PlayerPrefs.Load (file);
@@ -149,7 +149,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M11_SettingsTurnMusicAndSoundOffAndOn ()
+	public void SettingsTurnMusicAndSoundOffAndOn ()
 	{
 		Start ();
 		Run ("setings", "musicof", "soundof");
@@ -164,7 +164,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void M12_ShareMoreAndRateHandOnTheTextAndAddresses ()
+	public void ShareMoreAndRateHandOnTheTextAndAddresses ()
 	{
 		Start ();
 		Assert.Contains ("share: fast traffic racing fever free https://play.google.com/store/apps/details?id=com.example.app", Printed ("share"));
@@ -173,7 +173,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void L1_TheLoadingBarSetsUpAdsResetsOpponentsAndAnimatesItsFill ()
+	public void TheLoadingBarSetsUpAdsResetsOpponentsAndAnimatesItsFill ()
 	{
 		PlayerPrefs.SetString ("EnemyAICar4", "No");
 		PlayerPrefs.SetInt ("once", 1);

@@ -6,7 +6,7 @@ using Xunit;
 public class RaceTests : Session
 {
 	[Fact]
-	public void R1_StartShowsTheChosenCarAndModeAndTheTimerOrRankOnlyWhereTheyBelong ()
+	public void StartShowsTheChosenCarAndModeAndTheTimerOrRankOnlyWhereTheyBelong ()
 	{
 		Start ();
 		Run ("play", "rightarrow", "rightarrow", "rightarrow", "next", "nextpanal", "desert", "timeatack", "wait 5");
@@ -24,7 +24,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R2_PedalsChangeTheSpeedAndTheHudFollows ()
+	public void PedalsChangeTheSpeedAndTheHudFollows ()
 	{
 		Race ("desert", "oneway");
 		Run ("speedup", "wait 2");
@@ -42,7 +42,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R3_ARoadPatchSpawnsAheadEachTimeTheCarPassesHalfTimesN ()
+	public void ARoadPatchSpawnsAheadEachTimeTheCarPassesHalfTimesN ()
 	{
 		Race ("city", "freeride");
 		Run ("speedup", "wait 5");
@@ -53,7 +53,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R4_TrafficPlacesTwiceTheBusesInRangeAndMovesThem ()
+	public void TrafficPlacesTwiceTheBusesInRangeAndMovesThem ()
 	{
 		Race ("seaport", "twoway");
 		GameObject[] buses = Engine.objects.Where (o => o.name == "bus").ToArray ();
@@ -65,7 +65,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R5_ANearMissIsCountedAndAddsTimeInTimeAttack ()
+	public void ANearMissIsCountedAndAddsTimeInTimeAttack ()
 	{
 		Race ("desert", "timeatack");
 		float before = Find ("canvas").GetComponent<RaceTimer> ().remainingTime;
@@ -80,7 +80,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R6_TimeAttackEndsOnTheFailPanelAndAddsTheCoinsOnce ()
+	public void TimeAttackEndsOnTheFailPanelAndAddsTheCoinsOnce ()
 	{
 		Race ("desert", "timeatack", 100f);
 		Run ("speedup", "wait 5");
@@ -97,7 +97,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R7_ACrashShowsTheMirrorThenTheFailPanelWithTheCoinsAdded ()
+	public void ACrashShowsTheMirrorThenTheFailPanelWithTheCoinsAdded ()
 	{
 		Race ("bridge", "oneway", 100f);
 		Run ("speedup", "wait 3", "pass", "crash");
@@ -113,7 +113,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R7_ACrashInTimeAttackFailsOnceAndFreezesTheTimer ()
+	public void ACrashInTimeAttackFailsOnceAndFreezesTheTimer ()
 	{
 		Race ("desert", "timeatack", 100f);
 		Run ("speedup", "wait 2", "crash", "wait 1");
@@ -125,7 +125,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R8_TheFinishShowsLevelCompleteInFirstPlaceElseTheKnockoutPanel ()
+	public void TheFinishShowsLevelCompleteInFirstPlaceElseTheKnockoutPanel ()
 	{
 		PlayerPrefs.SetString ("oneway", "yes");
 		Knockout ();
@@ -143,7 +143,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R9_PauseFreezesAndMutesUntilResumeButNotOverAResultPanel ()
+	public void PauseFreezesAndMutesUntilResumeButNotOverAResultPanel ()
 	{
 		Race ("desert", "oneway");
 		Run ("speedup", "wait 1", "pause");
@@ -166,7 +166,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R10_SlowMotionHalvesTimeForTwoSecondsOfGameTime ()
+	public void SlowMotionHalvesTimeForTwoSecondsOfGameTime ()
 	{
 		Race ("desert", "oneway");
 		Run ("slowmotion");
@@ -180,7 +180,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R11_TheCameraButtonShowsTheNextView ()
+	public void TheCameraButtonShowsTheNextView ()
 	{
 		Race ("desert", "oneway");
 		Run ("camra");
@@ -191,7 +191,7 @@ public class RaceTests : Session
 	}
 
 	[Fact]
-	public void R12_ReplayStartsAFreshRaceHomeGoesBackAndRateOpensTheStore ()
+	public void ReplayStartsAFreshRaceHomeGoesBackAndRateOpensTheStore ()
 	{
 		Race ("desert", "oneway");
 		Run ("speedup", "wait 2", "pass", "crash", "wait 1", "replay");
